@@ -36,7 +36,7 @@ namespace EDExpedition.Tests
         public void FindCommanders_ListsEachCommanderOfTheFilesFromTheStartDateOnce()
         {
             StaticData.JournalPathMain = NewJournalFolder();
-            WriteJournal("a.log", "Alpha");
+            string journal = WriteJournal("a.log", "Alpha");
             WriteJournal("b.log", "Beta");
             WriteJournal("c.log", "Alpha");
             string oldJournal = WriteJournal("old.log", "Gamma");
@@ -51,6 +51,7 @@ namespace EDExpedition.Tests
                 Assert.Equal(new[] { "Alpha", "Beta" }, cbCommander.Items.Cast<string>().OrderBy(c => c));
                 Assert.Equal(new[] { "Alpha", "Beta" }, StaticData.ConfigData.Commanders.OrderBy(c => c));
                 Assert.Equal("3/3", Find<Label>(pForm, "lblExobiology_ProgressParseJournals").Text);
+                File.AppendAllText(journal, string.Empty);
             });
         }
 
@@ -58,7 +59,7 @@ namespace EDExpedition.Tests
         public void ParseJournals_ShowsTheAnalysedScansOfTheSelectedCommanderWithTheirValue()
         {
             StaticData.JournalPathMain = NewJournalFolder();
-            WriteJournal("mine.log", "Alpha",
+            string journal = WriteJournal("mine.log", "Alpha",
                 Scan("Log", "Stratum Tectonicas"), Scan("Sample", "Stratum Tectonicas"),
                 Scan("Analyse", "Stratum Tectonicas"), Scan("Analyse", "Unlisted Species"));
             WriteJournal("other.log", "Beta", Scan("Analyse", "Bacterium Aurasus"));
@@ -76,6 +77,7 @@ namespace EDExpedition.Tests
                 var timestamp = new DateTime(2026, 12, 1, 10, 0, 0);
                 Assert.Equal(new[] { new object[] { timestamp, "Stratum Tectonicas", 19010800L }, new object[] { timestamp, "Unlisted Species", null } }, rows);
                 Assert.Equal("19010800", Find<Label>(pForm, "lblExobiology_Total").Text);
+                File.AppendAllText(journal, string.Empty);
             });
         }
 

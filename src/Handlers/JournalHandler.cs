@@ -61,7 +61,7 @@ namespace EDExpedition.Handlers
                     {
                         tbCurrentJournalPath.Invoke(new Action(() => { tbCurrentJournalPath.Text = journalFile.FullName; }));
 
-                        var jsonString = new StreamReader(journalFile.FullName).ReadToEnd();
+                        var jsonString = File.ReadAllText(journalFile.FullName);
 
                         JsonSerializer seri = new JsonSerializer();
                         // A journal holds one JSON object per line, so multiple-content mode is
@@ -153,7 +153,7 @@ namespace EDExpedition.Handlers
                     {
                         tbCurrentJournalPath.Invoke(new Action(() => { tbCurrentJournalPath.Text = journalFile.FullName; }));
 
-                        var jsonString = new StreamReader(journalFile.FullName).ReadToEnd();
+                        var jsonString = File.ReadAllText(journalFile.FullName);
 
                         JsonSerializer seri = new JsonSerializer();
                         using (JsonReader jr = new JsonTextReader(new StringReader(jsonString)) { SupportMultipleContent = true })
