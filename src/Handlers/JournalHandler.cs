@@ -63,7 +63,6 @@ namespace EDExpedition.Handlers
 
                         var jsonString = File.ReadAllText(journalFile.FullName);
 
-                        JsonSerializer seri = new JsonSerializer();
                         // A journal holds one JSON object per line, so multiple-content mode is
                         // needed to read them one after another.
                         using (JsonReader jr = new JsonTextReader(new StringReader(jsonString)) { SupportMultipleContent = true })
@@ -155,7 +154,6 @@ namespace EDExpedition.Handlers
 
                         var jsonString = File.ReadAllText(journalFile.FullName);
 
-                        JsonSerializer seri = new JsonSerializer();
                         using (JsonReader jr = new JsonTextReader(new StringReader(jsonString)) { SupportMultipleContent = true })
                         {
                             var allGood = true;
