@@ -49,8 +49,8 @@ namespace EDExpedition.Handlers
 
                 ((FormMain)sender).Invoke(new Action(() =>
                 {
-                    ((FormMain)sender).Controls.Find("pgbExobiology_ProgressParseJournals", true).ToList().OfType<ProgressBar>().First().Value = 0;
-                    ((FormMain)sender).Controls.Find("pgbExobiology_ProgressParseJournals", true).ToList().OfType<ProgressBar>().First().Maximum = journalFiles.Count;
+                    ((FormMain)sender).Controls.Find("pgbExobiology_ProgressParseJournals", true).OfType<ProgressBar>().First().Value = 0;
+                    ((FormMain)sender).Controls.Find("pgbExobiology_ProgressParseJournals", true).OfType<ProgressBar>().First().Maximum = journalFiles.Count;
                 }));
 
                 // A file that fails to read or parse is skipped, but the progress label and bar
@@ -111,12 +111,12 @@ namespace EDExpedition.Handlers
                     progressedFiles++;
                     ((FormMain)sender).Invoke(new Action(() =>
                     {
-                        ((FormMain)sender).Controls.Find("lblExobiology_ProgressParseJournals", true).ToList().OfType<Label>().First().Text = string.Format("{0}/{1}", progressedFiles, totalFiles);
+                        ((FormMain)sender).Controls.Find("lblExobiology_ProgressParseJournals", true).OfType<Label>().First().Text = string.Format("{0}/{1}", progressedFiles, totalFiles);
                     }));
 
                     ((FormMain)sender).Invoke(new Action(() =>
                     {
-                        ((FormMain)sender).Controls.Find("pgbExobiology_ProgressParseJournals", true).ToList().OfType<ProgressBar>().First().Value++;
+                        ((FormMain)sender).Controls.Find("pgbExobiology_ProgressParseJournals", true).OfType<ProgressBar>().First().Value++;
                     }));
                 }
             }
@@ -142,8 +142,8 @@ namespace EDExpedition.Handlers
 
                 ((FormMain)sender).Invoke(new Action(() =>
                 {
-                    ((FormMain)sender).Controls.Find("pgbExobiology_ProgressParseJournals", true).ToList().OfType<ProgressBar>().First().Value = 0;
-                    ((FormMain)sender).Controls.Find("pgbExobiology_ProgressParseJournals", true).ToList().OfType<ProgressBar>().First().Maximum = journalFiles.Count;
+                    ((FormMain)sender).Controls.Find("pgbExobiology_ProgressParseJournals", true).OfType<ProgressBar>().First().Value = 0;
+                    ((FormMain)sender).Controls.Find("pgbExobiology_ProgressParseJournals", true).OfType<ProgressBar>().First().Maximum = journalFiles.Count;
                 }));
 
                 foreach (FileInfo journalFile in journalFiles)
@@ -188,12 +188,12 @@ namespace EDExpedition.Handlers
                     progressedFiles++;
                     ((FormMain)sender).Invoke(new Action(() =>
                     {
-                        ((FormMain)sender).Controls.Find("lblExobiology_ProgressParseJournals", true).ToList().OfType<Label>().First().Text = string.Format("{0}/{1}", progressedFiles, totalFiles);
+                        ((FormMain)sender).Controls.Find("lblExobiology_ProgressParseJournals", true).OfType<Label>().First().Text = string.Format("{0}/{1}", progressedFiles, totalFiles);
                     }));
 
                     ((FormMain)sender).Invoke(new Action(() =>
                     {
-                        ((FormMain)sender).Controls.Find("pgbExobiology_ProgressParseJournals", true).ToList().OfType<ProgressBar>().First().Value++;
+                        ((FormMain)sender).Controls.Find("pgbExobiology_ProgressParseJournals", true).OfType<ProgressBar>().First().Value++;
                     }));
                 }
             }
