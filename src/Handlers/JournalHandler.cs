@@ -40,7 +40,7 @@ namespace EDExpedition.Handlers
             {
                 TextBox tbCurrentJournalPath = (TextBox)StaticData.FormMain.Controls.Find("tbCurrentJournalPath", true).First();
 
-                System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(StaticData.JournalPathMain);
+                DirectoryInfo di = new DirectoryInfo(StaticData.JournalPathMain);
                 // Files are picked by creation time, not by when they were last written, so a file
                 // started before the start date is skipped even if newer entries were added to it.
                 var journalFiles = di.GetFiles("*.log").Where(f => f.CreationTime >= pStartDateTime).ToList();
@@ -69,7 +69,7 @@ namespace EDExpedition.Handlers
                         {
                             var allGood = true;
 
-                            JsonSerializer js = new Newtonsoft.Json.JsonSerializer();
+                            JsonSerializer js = new JsonSerializer();
                             while (jr.Read())
                             {
                                 var journalEntry = js.Deserialize<JObject>(jr);
@@ -135,7 +135,7 @@ namespace EDExpedition.Handlers
             {
                 TextBox tbCurrentJournalPath = (TextBox)StaticData.FormMain.Controls.Find("tbCurrentJournalPath", true).First();
 
-                System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(StaticData.JournalPathMain);
+                DirectoryInfo di = new DirectoryInfo(StaticData.JournalPathMain);
                 var journalFiles = di.GetFiles("*.log").Where(f => f.CreationTime >= pStartDateTime).ToList();
                 int totalFiles = journalFiles.Count;
                 int progressedFiles = 0;
@@ -158,7 +158,7 @@ namespace EDExpedition.Handlers
                         {
                             var allGood = true;
 
-                            JsonSerializer js = new Newtonsoft.Json.JsonSerializer();
+                            JsonSerializer js = new JsonSerializer();
                             while (jr.Read())
                             {
                                 var journalEntry = js.Deserialize<JObject>(jr);
