@@ -105,7 +105,7 @@ namespace EDExpedition.Handlers
                             }
                         }
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     { }
 
                     progressedFiles++;
@@ -120,7 +120,7 @@ namespace EDExpedition.Handlers
                     }));
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             { }
         }
 
@@ -182,7 +182,7 @@ namespace EDExpedition.Handlers
                             }
                         }
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     { }
 
                     progressedFiles++;
@@ -197,7 +197,7 @@ namespace EDExpedition.Handlers
                     }));
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             { }
 
             return returnVal;
