@@ -36,7 +36,7 @@ namespace EDExpedition.Modules
                 DataGridView dgvExobiology = (DataGridView)StaticData.FormMain.Controls.Find("dgvExobiology", true).First();
                 dgvExobiology.Rows.Add(pEvent.timestamp, pEvent.Species_Localised, value);
                 StaticData.FormMain.Controls.Find("lblExobiology_Total", true).First().Text =
-                    dgvExobiology.Rows.Cast<DataGridViewRow>().Sum(r => r.Cells[2].Value as long? ?? 0).ToString();
+                    dgvExobiology.Rows.Cast<DataGridViewRow>().Sum(r => r.Cells["colExobiology_Value"].Value as long? ?? 0).ToString();
             }));
         }
     }
